@@ -260,7 +260,7 @@ namespace QIEngineWrapper
         /// to the caller. languageCode is only written to the log; the same table serves every
         /// language.
         /// </summary>
-        public static string GetEngineErrorMessage(int nCode, LanguageCode languageCode = LanguageCode.EN)
+        public static string GetEngineErrorMessage(int nCode, LanguageCode languageCode = LanguageCode.En)
         {
             string errorMessage = string.Empty;
 
@@ -359,7 +359,15 @@ namespace QIEngineWrapper
             DllExport_CallQIFunctionWrapper(serializeInput, output, output.Capacity, (int)eFunctionType, qiIdentifier);
 
             // desc : 5. Deserialize (native)string to Output type
-            TOutput result = JsonConvert.DeserializeObject<TOutput>(output.ToString());
+            TOutput result = default(TOutput);
+            try
+            {
+                result = JsonConvert.DeserializeObject<TOutput>(output.ToString());
+            }
+            catch (JsonException)
+            {
+                // An unreadable reply, such as one cut at the buffer's length, leaves result null.
+            }
             // DeserializeObject returns null for an empty or whitespace reply, which is what is
             // left when the native call throws and writes nothing. Both an empty reply and an
             // unreadable one become JSON_FORMAT_INVALID, but only a non-empty reply is logged as a

@@ -116,9 +116,12 @@ namespace CommonLibrary.Utils
                 foreach (var subDirectoryInfo in sourceDirectoryInfo.GetDirectories())
                 {
                     var targetSubDirectoryPath = Path.Combine(targetDirectoryInfo.FullName, subDirectoryInfo.Name);
-                    // The result of the nested copy is ignored. Subfolders catch their own errors,
-                    // so a failure inside one still lets this level report true.
-                    CopyDirectoryRecursively(subDirectoryInfo, new DirectoryInfo(targetSubDirectoryPath));
+                    // Subfolders catch their own errors, so a failure inside one is passed up as
+                    // false here.
+                    if (CopyDirectoryRecursively(subDirectoryInfo, new DirectoryInfo(targetSubDirectoryPath)) == false)
+                    {
+                        return isSuccessful;
+                    }
                 }
 
                 isSuccessful = true;

@@ -1,0 +1,7 @@
+namespace QIEngineWrapper.Models
+{
+    public class QIIdentifier
+    {
+        public string Uuid { get; set; }
+    }
+}
