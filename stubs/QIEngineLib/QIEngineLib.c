@@ -222,6 +222,10 @@ static void attribute_rnr(Ctx *c, int kind)
     Vec *r = mat(c, "Ratings", &m);
     Vec ref = kind < 2 ? vec(c, "Reference") : r[0];
     double *first = take(c, m * sizeof(double)), *second = take(c, m * sizeof(double));
+    for (a = 0; a < m; a++)
+    {
+        same(c, r[a], ref);
+    }
     for (i = 0; i < ref.n; i++)
     {
         int every = 1;
@@ -229,7 +233,6 @@ static void attribute_rnr(Ctx *c, int kind)
         zeros += ref.p[i] == 0;
         for (a = 0; a < m; a++)
         {
-            same(c, r[a], ref);
             every &= r[a].p[i] == ref.p[i];
             first[a] += kind == 1 ? ref.p[i] == 1 && r[a].p[i] == 0 : r[a].p[i] == ref.p[i];
             second[a] += ref.p[i] == 0 && r[a].p[i] == 1;
@@ -712,16 +715,17 @@ static void control_chart(Ctx *c, int kind)
 /* 11. SampleSize: kind 0 Z, 1 T, 2 P1, 3 P2, 4 R */
 static void sample_size(Ctx *c, int kind)
 {
-    double alpha = num(c, "Alpha"), power = num(c, "Power"), size, p1, p2, pbar;
+    double alpha = num(c, "Alpha"), power = num(c, "Power"), size, ratio, p1, p2, pbar;
     double za = gsl_cdf_ugaussian_Pinv(1 - alpha / 2), zb = gsl_cdf_ugaussian_Pinv(power);
     int n;
     if (kind <= 1)
     {
-        size = sq((za + zb) * num(c, "StdDev") / num(c, "Difference"));
+        ratio = num(c, "StdDev") / num(c, "Difference");
+        size = sq((za + zb) * ratio);
         for (n = 2; kind == 1 && n <= 1000000; n++)
         {
             size = n;
-            if (n >= sq((gsl_cdf_tdist_Pinv(1 - alpha / 2, n - 1) + gsl_cdf_tdist_Pinv(power, n - 1)) * num(c, "StdDev") / num(c, "Difference")))
+            if (n >= sq((gsl_cdf_tdist_Pinv(1 - alpha / 2, n - 1) + gsl_cdf_tdist_Pinv(power, n - 1)) * ratio))
             {
                 break;
             }
@@ -1045,7 +1049,7 @@ static void anova_oneway(Ctx *c, int kind)
 {
     int k, i, j, total = 0;
     Vec *groups = mat(c, "Groups", &k);
-    double grand = 0, between = 0, within = 0, f;
+    double grand = 0, between = 0, within = 0, f, m;
     for (i = 0; i < k; i++)
     {
         grand += sum(groups[i]);
@@ -1054,10 +1058,11 @@ static void anova_oneway(Ctx *c, int kind)
     grand /= total;
     for (i = 0; i < k; i++)
     {
-        between += groups[i].n * sq(mean(groups[i]) - grand);
+        m = mean(groups[i]);
+        between += groups[i].n * sq(m - grand);
         for (j = 0; j < groups[i].n; j++)
         {
-            within += sq(groups[i].p[j] - mean(groups[i]));
+            within += sq(groups[i].p[j] - m);
         }
     }
     f = (between / (k - 1)) / (within / (total - k));
