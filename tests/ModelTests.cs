@@ -52,7 +52,7 @@ namespace Tests
             RegressionStepwiseStandardOutput standard = await client.RegressionStepwiseStandardAsync(new RegressionStepwiseStandardInput { X = x, Y = y });
             RegressionStepwiseBackwardOutput backward = await client.RegressionStepwiseBackwardAsync(new RegressionStepwiseBackwardInput { X = x, Y = y });
             Assert.Equal(new List<int> { 0, 2 }, standard.Selected);
-            Near(new[] { 2.05340633, 3.07986618, 1.41319951 }, System.Linq.Enumerable.Select(standard.Coefficients, c => System.Math.Round(c, 8)));
+            Near(new[] { 2.05340633, 3.07986618, 1.41319951 }, standard.Coefficients);
             Assert.Equal(0.9998505411715192, standard.RSquared, 10);
             Assert.Equal(new List<int> { 0, 2 }, backward.Selected);
         }
