@@ -21,11 +21,13 @@ namespace Tests
             CalculateProbabilityWeibullCDFOutput cdf = await client.CalculateProbabilityWeibullCDFAsync(new CalculateProbabilityWeibullCDFInput { X = 2.5, Shape = 1.5, Scale = 3 });
             CalculateProbabilityGammaInverseCDFOutput inverse = await client.CalculateProbabilityGammaInverseCDFAsync(new CalculateProbabilityGammaInverseCDFInput { Probability = 0.3, Shape = 2.5, Scale = 1.5 });
             CalculateProbabilityTriangularInverseCDFOutput triangular = await client.CalculateProbabilityTriangularInverseCDFAsync(new CalculateProbabilityTriangularInverseCDFInput { Probability = 0.2, Lower = 1, Mode = 3, Upper = 6 });
+            CalculateProbabilityTriangularCDFOutput atUpperMode = await client.CalculateProbabilityTriangularCDFAsync(new CalculateProbabilityTriangularCDFInput { X = 9, Lower = 2, Mode = 9, Upper = 9 });
             CalculateProbabilityNormalInverseCDFOutput outside = await client.CalculateProbabilityNormalInverseCDFAsync(new CalculateProbabilityNormalInverseCDFInput { Probability = 1.5, Mean = 0, StdDev = 1 });
             Assert.Equal(0.19723966545394447, pdf.Value, 10);
             Assert.Equal(0.5326728701282739, cdf.Value, 10);
             Assert.Equal(2.24993109956993, inverse.Value, 8);
             Assert.Equal(2.4142135623730954, triangular.Value, 10);
+            Assert.Equal(1, atUpperMode.Value);
             Assert.Equal(1, outside.Code);
         }
 

@@ -358,7 +358,7 @@ static double triangular(int mode, double x, const double *q)
     }
     if (mode == 1)
     {
-        return x < a ? 0 : x > b ? 1 : x < m ? sq(x - a) / ((b - a) * (m - a)) : 1 - sq(b - x) / ((b - a) * (b - m));
+        return x <= a ? 0 : x > b ? 1 : x <= m ? sq(x - a) / ((b - a) * (m - a)) : 1 - sq(b - x) / ((b - a) * (b - m));
     }
     return x < (m - a) / (b - a) ? a + sqrt(x * (b - a) * (m - a)) : b - sqrt((1 - x) * (b - a) * (b - m));
 }
@@ -375,10 +375,10 @@ static double probability(int kind, double x, const double *q)
         case 4: return gsl_cdf_exponential_P(x, q[0]);
         case 5: return gsl_cdf_exponential_Pinv(x, q[0]);
         case 6: return gsl_ran_lognormal_pdf(x, q[0], q[1]);
-        case 7: return gsl_cdf_lognormal_P(x, q[0], q[1]);
+        case 7: return x <= 0 ? 0 : gsl_cdf_lognormal_P(x, q[0], q[1]);
         case 8: return gsl_cdf_lognormal_Pinv(x, q[0], q[1]);
         case 9: return gsl_ran_weibull_pdf(x, q[1], q[0]);
-        case 10: return gsl_cdf_weibull_P(x, q[1], q[0]);
+        case 10: return x <= 0 ? 0 : gsl_cdf_weibull_P(x, q[1], q[0]);
         case 11: return gsl_cdf_weibull_Pinv(x, q[1], q[0]);
         case 12: return gsl_ran_flat_pdf(x, q[0], q[1]);
         case 13: return gsl_cdf_flat_P(x, q[0], q[1]);
